@@ -61,11 +61,11 @@ namespace OnlineImageSearch
                 if ((InternalChildren[i] as ContentPresenter)?.Content is ImageDataViewModel img)
                 {
                     var width = img?.Width + IMAGE_MARGIN.Left + IMAGE_MARGIN.Right;
-                    var height = img?.Height + IMAGE_MARGIN.Top + IMAGE_MARGIN.Bottom;
+                    var imageHeight = img?.Height + IMAGE_MARGIN.Top + IMAGE_MARGIN.Bottom;
                     // A child without image data or size keeps ratio 0.
-                    if (width != null && height != null)
+                    if (width != null && imageHeight != null)
                     {
-                        children[i] = width.Value / height.Value;
+                        children[i] = width.Value / imageHeight.Value;
                     }
                 }
             }
