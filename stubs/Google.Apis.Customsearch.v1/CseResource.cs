@@ -29,8 +29,6 @@ namespace Google.Apis.Customsearch.v1
         /// </summary>
         public class ListRequest : ClientServiceRequest<Data.Search>
         {
-            static readonly string[] PARAMETERS = { "q", "cx", "searchType", "imgSize", "imgColorType", "dateRestrict", "rights", "start", "num", "filter", "safe" };
-
             public ListRequest(IClientService service, string q)
                 : base(service)
             {
@@ -120,14 +118,18 @@ namespace Google.Apis.Customsearch.v1
             public override string RestPath => "v1";
 
             /// <summary>
-            /// Google.Apis sends only the parameters registered here.
+            /// Google.Apis sends only the parameters registered here: each property's RequestParameter.
             /// </summary>
             protected override void InitParameters()
             {
                 base.InitParameters();
-                foreach (var name in PARAMETERS)
+                foreach (var property in GetType().GetProperties())
                 {
-                    RequestParameters.Add(name, new Parameter { Name = name, IsRequired = false, ParameterType = "query" });
+                    var name = property.GetCustomAttribute<RequestParameterAttribute>()?.Name;
+                    if (name != null)
+                    {
+                        RequestParameters.Add(name, new Parameter { Name = name, IsRequired = false, ParameterType = "query" });
+                    }
                 }
             }
         }
