@@ -171,7 +171,7 @@ namespace OnlineImageSearch
         /// Width and Height become 0 when missing. For example, width 640 and height 480 give "640
         /// × 480 • " followed by the site.
         /// </summary>
-        ImageDataViewModel ImageViewModel(Result result)
+        ImageDataViewModel ImageViewModel(Result result, ImageRightsViewModel rights)
         {
             return new ImageDataViewModel()
             {
@@ -179,8 +179,8 @@ namespace OnlineImageSearch
                 Description = $"{result.Image.Width} × {result.Image.Height} • {result.DisplayLink}",
                 ContextLink = result.Image.ContextLink,
                 MIME = result.Mime,
-                LicenseLink = ImageRightsViewModel.LicenseLink,
-                LicenseAbbreviation = ImageRightsViewModel.LicenseAbbreviation,
+                LicenseLink = rights.LicenseLink,
+                LicenseAbbreviation = rights.LicenseAbbreviation,
                 Width = result.Image.Width.GetValueOrDefault(),
                 Height = result.Image.Height.GetValueOrDefault()
             };
@@ -209,7 +209,9 @@ namespace OnlineImageSearch
                 listRequest.ImgSize = ImageSizeViewModel.ImgSize;
                 listRequest.ImgColorType = ImageColorViewModel.ImgColorType;
                 listRequest.DateRestrict = ImageTimeViewModel.DateRestrict;
-                listRequest.Rights = ImageRightsViewModel.Rights;
+                // The rights searched for label the results, even if the filter changes meanwhile.
+                var rights = new ImageRightsViewModel { Rights = ImageRightsViewModel.Rights };
+                listRequest.Rights = rights.Rights;
 
                 listRequest.Start = 1;
                 listRequest.Num = RESULTS_PER_PAGE;
@@ -259,7 +261,7 @@ namespace OnlineImageSearch
                                     AcceptedUris.Add(result.Link);
 
                                     Action<ImageDataViewModel> add = SearchResults.Add;
-                                    var imageViewModel = ImageViewModel(result);
+                                    var imageViewModel = ImageViewModel(result, rights);
                                     
                                     Application.Current.Dispatcher.Invoke(add, imageViewModel);
                                 }
@@ -283,6 +285,7 @@ namespace OnlineImageSearch
             // search started there.
             CommandManager.InvalidateRequerySuggested();
             IsSearching = false;
+            IsProgressVisible = false;
             WebRequest.DefaultCachePolicy = previousCachePolicy;
 
             AcceptedUris.Clear();
