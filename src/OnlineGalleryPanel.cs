@@ -21,11 +21,6 @@ namespace OnlineImageSearch
 
         private Size[] Sizes;
 
-        public OnlineGalleryPanel()
-            : base()
-        {
-        }
-
         /// <summary>
         /// Both bounds are inclusive: sum(r, 2, 4) adds r[2], r[3] and r[4].
         /// </summary>
@@ -51,7 +46,7 @@ namespace OnlineImageSearch
         protected override Size MeasureOverride(Size availableSize)
         {
             var originalImagesCount = InternalChildren.Count;
-            var children = new double[originalImagesCount];
+            var ratios = new double[originalImagesCount];
             Sizes = new Size[originalImagesCount];
 
             // Fit as many images as possible per row after scaling
@@ -65,7 +60,7 @@ namespace OnlineImageSearch
                     // A child without image data or size keeps ratio 0.
                     if (width != null && imageHeight != null)
                     {
-                        children[i] = width.Value / imageHeight.Value;
+                        ratios[i] = width.Value / imageHeight.Value;
                     }
                 }
             }
@@ -76,15 +71,15 @@ namespace OnlineImageSearch
             // A row grows until its fitting height falls below MAX_HEIGHT. With width 800 and
             // ratios of 1.5, four tiles give 133.3, so each is 200 wide. A last row still too tall
             // uses DEFAULT_HEIGHT and does not fill the width.
-            while (from < children.Length)
+            while (from < ratios.Length)
             {
-                for (int i = to; i < children.Length; ++i)
+                for (int i = to; i < ratios.Length; ++i)
                 {
-                    var h = availableSize.Width / sum(children, from, i);
-                    if (h < MAX_HEIGHT || i == children.Length - 1)
+                    var h = availableSize.Width / sum(ratios, from, i);
+                    if (h < MAX_HEIGHT || i == ratios.Length - 1)
                     {
                         var toMeasure = h < MAX_HEIGHT ? h : DEFAULT_HEIGHT;
-                        measure(InternalChildren, from, i, toMeasure, children);
+                        measure(InternalChildren, from, i, toMeasure, ratios);
                         height += toMeasure;
                         from = i + 1;
                         to = from;
@@ -92,8 +87,7 @@ namespace OnlineImageSearch
                     }
                 }
             }
-            var totalHeight = height;
-            return new Size(availableSize.Width, totalHeight);
+            return new Size(availableSize.Width, height);
         }
 
         protected override Size ArrangeOverride(Size finalSize)
