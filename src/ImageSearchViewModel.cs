@@ -70,7 +70,7 @@ namespace OnlineImageSearch
         /// Only results whose MIME is listed here are kept. While it is empty, every result is
         /// rejected.
         /// </summary>
-        internal string[] AcceptedMIMEs { get; set; } = new string[0] { };
+        internal string[] AcceptedMIMEs { get; set; } = new string[0];
 
         /// <summary>
         /// Evaluated once per instance at construction, blocking for up to 3 seconds.
@@ -261,9 +261,7 @@ namespace OnlineImageSearch
                                     AcceptedUris.Add(result.Link);
 
                                     Action<ImageDataViewModel> add = SearchResults.Add;
-                                    var imageViewModel = ImageViewModel(result, rights);
-                                    
-                                    Application.Current.Dispatcher.Invoke(add, imageViewModel);
+                                    Application.Current.Dispatcher.Invoke(add, ImageViewModel(result, rights));
                                 }
                             }
 
